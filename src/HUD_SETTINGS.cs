@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class HUD_SETTINGS : MonoBehaviour
+{
+    /// <summary>
+    /// Stored as floats so the layout arithmetic in HUD_LEVEL_SCREEN stays in float. Note that 5
+    /// per line times 3 lines gives 15 icons per page.
+    /// </summary>
+    public static float TOTAL_LEVELS = 15;
+    public static float LEVELS_IN_LINES = 5;
+    public static float LINES_ON_PAGE = 3;
+
+    public static float LEVEL_ICON_SIZE = 100;
+    public static float LEVELS_MARGIN = 10;
+    public static float TOP_MARGIN = 100;
+
+    void Start() 
+    {
+        
+    }
+    
+    void Update() 
+    {
+	
+    }
+
+}
