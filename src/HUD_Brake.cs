@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class HUD_Brake : HUD_Pedal {
+	static HUD_Brake INSTANCE;
+
+	void Start () {
+		INSTANCE = this;
+		CalculateRects ();
+	}
+
+	/// <summary>
+	/// Returns false with no pedal.
+	/// </summary>
+	public static bool IsPressed () {
+		if (!INSTANCE)
+			return false;
+		return INSTANCE.pressed;
+	}
+}
