@@ -74,6 +74,7 @@ public static class Program
 				for (int i = (int)Math.Round(number(1) * 60); i > 0; i--) Host.Frame();
 				break;
 			case "screen":
+				Host.Frame();
 				PrintScreen();
 				break;
 			case "hit":
@@ -105,7 +106,7 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Lists what was drawn in the last frame, the digits of the label sheet as text, then where the
+	/// Lists what was drawn in the frame just run, the digits of the label sheet as text, then where the
 	/// camera is and what it looks at, and the lights of the renderers.
 	/// </summary>
 	static void PrintScreen()
