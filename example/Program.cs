@@ -31,7 +31,7 @@ public static class Program
 		{
 			if (Console.IsInputRedirected) Console.WriteLine("> " + line);
 			try { Run(line); }
-			catch (Exception e) { Console.WriteLine("[error] " + e); }
+			catch (Exception e) { Console.WriteLine("[error] " + e.Message); }
 		}
 	}
 

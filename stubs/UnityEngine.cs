@@ -29,11 +29,15 @@ namespace UnityEngine
 			return Instantiate(original, (GameObject g) => { g.transform.position = position; g.transform.rotation = rotation; });
 		}
 
-		/// <summary>Copies the object, its children and its components' fields; references inside the copied tree point to the copies.</summary>
+		/// <summary>
+		/// Copies the object, its children and its components' fields; references inside the copied tree
+		/// point to the copies. The copy's name ends in (Clone).
+		/// </summary>
 		static Object Instantiate(Object original, Action<GameObject> place)
 		{
 			var map = new Dictionary<Object, Object>();
 			var copy = Copy((GameObject)original, null, map);
+			copy.name += "(Clone)";
 			if (place != null) place(copy);
 			foreach (var pair in map)
 			{

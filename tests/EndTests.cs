@@ -74,7 +74,7 @@ public class EndTests : Play
 		Assert.Contains("[sound] crash1 plays", crash);
 		Assert.Contains("[analytics] Level Failed 0:  at (10.0, 0.5, -", crash);
 		Assert.Contains("[sound] engine_idle stops", crash);
-		Transform arrow = GameObject.Find("Crash Arrow").transform;
+		Transform arrow = GameObject.Find("Crash Arrow(Clone)").transform;
 		Assert.True(arrow.position.y > 14);
 		Vector3 stopped = PlayerCar.position;
 		string screen = Run("wait 1", "screen");
