@@ -10,6 +10,7 @@ using UnityEngine;
 public static class Program
 {
 	const string Glyphs = "0123456789+*:@.,s";
+	static float[] sheetX = Sheet("px"), sheetY = Sheet("py");
 
 	public static void Main(string[] args)
 	{
@@ -142,9 +143,10 @@ public static class Program
 			string view = "";
 			foreach (MonoBehaviour script in camera.GetComponentsInChildren(typeof(MonoBehaviour)))
 			{
-				FieldInfo target = script.GetType().GetField("target");
-				if (script.enabled && target != null && target.GetValue(script) as Transform)
-					view = ", view " + script.GetType().Name + " on " + ((Transform)target.GetValue(script)).name + " at " + ((Transform)target.GetValue(script)).position;
+				FieldInfo field = script.GetType().GetField("target");
+				Transform target = field == null ? null : field.GetValue(script) as Transform;
+				if (script.enabled && target)
+					view = ", view " + script.GetType().Name + " on " + target.name + " at " + target.position;
 			}
 			Console.WriteLine("camera at " + camera.transform.position + " facing " + camera.transform.forward + view);
 		}
@@ -158,12 +160,14 @@ public static class Program
 	/// <summary>The character of the label sheet (HUD_Label's px and py) that the coordinates cut out.</summary>
 	static char Glyph(Rect texCoords)
 	{
-		var label = new HUD_Label();
-		var px = (float[])typeof(HUD_Label).GetField("px", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(label);
-		var py = (float[])typeof(HUD_Label).GetField("py", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(label);
-		for (int i = 0; i < px.Length; i++)
-			if (Math.Abs(px[i] - texCoords.x * 256) < 0.5f && Math.Abs(py[i] - (1 - texCoords.y - texCoords.height) * 256) < 0.5f)
+		for (int i = 0; i < sheetX.Length; i++)
+			if (Math.Abs(sheetX[i] - texCoords.x * 256) < 0.5f && Math.Abs(sheetY[i] - (1 - texCoords.y - texCoords.height) * 256) < 0.5f)
 				return Glyphs[i];
 		return '?';
+	}
+
+	static float[] Sheet(string field)
+	{
+		return (float[])typeof(HUD_Label).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(new HUD_Label());
 	}
 }

@@ -18,7 +18,11 @@ public static class Scenes
 	public static void Build(int scene)
 	{
 		if (scene == 0)
-			Add<HUD_StartScreen>(new GameObject("StartScreen")).corePrefab = Host.Asset(Core);
+		{
+			var start = Add<HUD_StartScreen>(new GameObject("StartScreen"));
+			start.corePrefab = Host.Asset(Core);
+			start.depth = 1;
+		}
 		else if (scene == 1)
 			Add<HUD_LevelMenu>(new GameObject("LevelMenu"));
 		else
@@ -32,7 +36,6 @@ public static class Scenes
 		foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (field.FieldType == typeof(Texture2D) && field.GetValue(component) == null)
 				field.SetValue(component, Blank(field.Name));
-		if (component is HUD_StartScreen) (component as HUD_StartScreen).depth = 1;
 		return component;
 	}
 
