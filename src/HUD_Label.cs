@@ -124,23 +124,9 @@ public class HUD_Label : MonoBehaviour {
 	protected void DisplayLevelTime(float secound, int px, int py, float scale, bool center = false, float zeroNumbers = 3)
 	{
 		int firstPart = (int)(secound);
-		// This truncates instead of rounding, so 1.2345 with three places gives 234. Leading zeros
-		// of the fraction are lost: 1.05 gives "1.5" followed by padding.
-		int secodPart = (int)((secound-firstPart)*Mathf.Pow(10, zeroNumbers));
-		string strTotal = string.Empty + firstPart;
-
-		if(secodPart>0)
-			strTotal+="."+secodPart;
-		else
-			strTotal+=".0";
-
-		int len = secodPart.ToString().Length;
-		// Pads on the right up to zeroNumbers digits; 3.5 gives "3.500s".
-		for(int i=len;i<zeroNumbers;i++)
-		{
-			strTotal+="0";
-		}
-		strTotal+="s";
+		// The fraction is rounded to zeroNumbers digits and keeps its leading zeros: 1.05 gives "1.050s".
+		int secodPart = (int)Mathf.Round((secound-firstPart)*Mathf.Pow(10, zeroNumbers));
+		string strTotal = string.Empty + firstPart + "." + secodPart.ToString().PadLeft((int)zeroNumbers, '0') + "s";
 		int x = px;
 		int str_len = 0;
 

@@ -112,7 +112,8 @@ public class EndTests : Play
 		Assert.Same(PlayerCar, Find<ZoomCam>().target);
 		Assert.Same(PlayerCar, Find<TopCamera>().target);
 		Assert.Contains("view SmoothFollow on PlayerCar at (10.0, 0.5, 15", Run("screen"));
-		Assert.Contains("[analytics] Level Complete 0:", Run("wait 6"));
+		Assert.Contains("[analytics] Level Complete 0:  4.02", Run("wait 6"));
+		Assert.Contains("text \"4.020s\"", Run("screen"));
 	}
 
 	[Fact]
