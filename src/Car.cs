@@ -5,7 +5,7 @@ using UnityEngine;
 /// as the gear says; the brake slows it to a stop, and with neither it rolls to a stop. The
 /// steering wheel turns it while it moves.
 /// </summary>
-public class Car : MonoBehaviour {
+public class Car : PausableBody {
 	/// <summary>
 	/// 1 drives forwards, -1 backwards.
 	/// </summary>
@@ -16,9 +16,6 @@ public class Car : MonoBehaviour {
 	public float brakePower = 12;
 	public float rollPower = 2;
 	public float turnSpeed = 60;
-
-	private	Vector3 savedVelocity;
-	private Vector3 savedAngularVelocity;
 
 	void FixedUpdate () {
 		// A paused car is kinematic and keeps still.
@@ -52,17 +49,5 @@ public class Car : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if (other.gameObject.name.StartsWith ("GhostTractor+"))
 			LevelCore.ChangePlayer (other.gameObject);
-	}
-
-	public void Pause() {
-		savedVelocity = rigidbody.velocity;
-		savedAngularVelocity = rigidbody.angularVelocity;
-		rigidbody.isKinematic = true;
-	}
-
-	public void Resume() {
-		rigidbody.isKinematic = false;
-		rigidbody.AddForce(savedVelocity, ForceMode.VelocityChange);
-		rigidbody.AddTorque(savedAngularVelocity, ForceMode.VelocityChange);
 	}
 }

@@ -1,9 +1,6 @@
 using UnityEngine;
 
-public class Wagon : MonoBehaviour {
-
-private	Vector3 savedVelocity;
-private Vector3 savedAngularVelocity;
+public class Wagon : PausableBody {
 
 	void Start () {
 		
@@ -45,23 +42,5 @@ private Vector3 savedAngularVelocity;
 			// Triggers give no contact point, so a zero vector is passed instead.
 			LevelCore.ShowFailedLevel (Vector3.zero);
 		}
-	}
-	
-	/// <summary>
-	/// Velocities are stored before going kinematic so Resume can give them back.
-	/// </summary>
-	public void Pause() {
-		savedVelocity = rigidbody.velocity;
-		savedAngularVelocity = rigidbody.angularVelocity;
-		rigidbody.isKinematic = true;
-	} 
-	
-	public void Resume() {
-		rigidbody.isKinematic = false;
-		// VelocityChange applies the stored values directly as a change in velocity, ignoring
-		// mass, so motion picks up where Pause left it.
-		rigidbody.AddForce(savedVelocity, ForceMode.VelocityChange);
-		rigidbody.AddTorque(savedAngularVelocity, ForceMode.VelocityChange);
-		
 	}
 }
