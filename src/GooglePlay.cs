@@ -34,9 +34,10 @@ public class GooglePlay : GooglePlaySettings
     	// flag.
     	if (UserSettings.GOOGLE_PLAY) {
             Social.localUser.Authenticate((bool success) => {
-                Authenticate_User = true;
-                // Each sign-in callback counts as one play session for the farmer achievements.
-                IncrementRunAppAchievement();
+                Authenticate_User = success;
+                // Each successful sign-in counts as one play session for the farmer achievements.
+                if (success)
+                    IncrementRunAppAchievement();
 			});
 		}
 	}
@@ -45,7 +46,9 @@ public class GooglePlay : GooglePlaySettings
         my_a = achiev;
         Debug.Log("InitGooglePlayAndShow " + my_a);
     	Social.localUser.Authenticate((bool success) => {
-            Authenticate_User = true;
+            Authenticate_User = success;
+            if (!success)
+                return;
             // The achievements screen wins if both achiev and all are true. If neither is set, the
             // screen for the current level is shown.
             if (achiev)
@@ -79,9 +82,9 @@ public class GooglePlay : GooglePlaySettings
 			return;
 		}
         
-        // GetActiveLevel() must be within 0..35 here, because LeaderboardName has 36 entries. A
-        // level with an empty ID gets no score report.
-        if (LeaderboardName[Settings.GetActiveLevel()] == string.Empty) return;
+        // LeaderboardName has 36 entries, so a level past them, like a night level, or with an
+        // empty ID gets no score report.
+        if (Settings.GetActiveLevel() >= LeaderboardName.Length || LeaderboardName[Settings.GetActiveLevel()] == string.Empty) return;
         
 		Social.ReportScore(time, LeaderboardName[Settings.GetActiveLevel()], (bool success) => { });
 	}
@@ -118,7 +121,7 @@ public class GooglePlay : GooglePlaySettings
             Social.ReportProgress(ACH_ALL_DAYTIME_LEVELS_COMPLETED, 100.0, (bool success) => {});
         }
         
-		 if (levelNumber == 42)
+		 if (levelNumber == 41)
         {
             Social.ReportProgress(ACH_5_NIGHTTIME_LEVELS_COMPLETED, 100.0, (bool success) => {});
         }
@@ -246,7 +249,7 @@ public class GooglePlay : GooglePlaySettings
 
     /// <summary>
     /// Falls back to the list of all leaderboards when there is no active level or the level has no
-    /// leaderboard ID.
+    /// leaderboard ID or no entry in LeaderboardName.
     /// </summary>
     public static void ShowLevelLeaderboard () 
     {
@@ -261,7 +264,7 @@ public class GooglePlay : GooglePlaySettings
              return;
         }
         
-        if (LeaderboardName[Settings.GetActiveLevel()] == string.Empty){
+        if (Settings.GetActiveLevel() >= LeaderboardName.Length || LeaderboardName[Settings.GetActiveLevel()] == string.Empty){
             Social.ShowLeaderboardUI ();
         }else{
             ((GooglePlayGames.PlayGamesPlatform)Social.Active).ShowLeaderboardUI(LeaderboardName[Settings.GetActiveLevel()]);

@@ -107,7 +107,9 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 		Graphics.DrawTexture(gamesServicesRect, gamesServicesTexture);
 
 		// Each button is drawn as an invisible GUI.Button over a texture drawn with
-		// Graphics.DrawTexture, so the click area is exactly the icon rect.
+		// Graphics.DrawTexture, so the click area is exactly the icon rect. They take no click while
+		// the prompt is open.
+		GUI.enabled = !alertVisible;
 		if(GUI.Button(gamesServicesRect, string.Empty))
 		{
 			SoundClass.PlayClick();
@@ -161,6 +163,7 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 			}
 
 		}
+		GUI.enabled = true;
 
 		if(alertVisible)
 		{

@@ -51,6 +51,10 @@ public class HUD_Label : MonoBehaviour {
 
 	protected void DisplayTime(float secound, int px, int py, float scale, bool hour = false, bool center = false, bool mili = false)
 	{
+		// With milliseconds the time is rounded to hundredths first, so a fraction that rounds up to
+		// a whole second carries into the seconds: 12.996 s shows as 00:13.00.
+		if(mili)
+			secound = Mathf.Round(secound*100)/100;
 		int hourInt = Mathf.FloorToInt(secound/3600);
 		int minutes = Mathf.FloorToInt(secound/60 % 60);
 		int sec = Mathf.FloorToInt(secound % 60);
@@ -95,7 +99,7 @@ public class HUD_Label : MonoBehaviour {
 			else
 				startText=string.Empty+milisec;
 
-			// milisec never goes above 100, so at most three characters are kept.
+			// milisec stays below 100 after the rounding above, so two characters are kept.
 			if(startText.Length>2)
 				startText = startText.Substring(0, 3);
 

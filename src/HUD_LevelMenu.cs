@@ -39,9 +39,9 @@ public class HUD_LevelMenu : HUD_LevelMenu_Settings {
 			// default 6x3 grid.
 			levelId = p*(int)maxAllowedLevel;
 
-			// Pages are only laid out while their left or right edge is on screen, including
-			// during the slide.
-			if((newOffset+menu_px>0 && newOffset+menu_px<Screen.width) || (newOffset+menu_px+nomCols*(buttonWidth+horizontalMargin)>0 && newOffset+menu_px+nomCols*(buttonWidth+horizontalMargin)<Screen.width))
+			// Pages are only laid out while some part of them is on screen, including during the
+			// slide.
+			if(newOffset+menu_px<Screen.width && newOffset+menu_px+nomCols*(buttonWidth+horizontalMargin)>0)
 			{
 				for(int i=0;i<nomRows;i++)
 				{

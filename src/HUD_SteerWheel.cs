@@ -49,15 +49,15 @@ public class HUD_SteerWheel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// First releases the tracked finger if it lifted, then, with no finger tracked, tries to pick
-	/// up a new touch and lets the wheel spring back.
+	/// First releases the tracked finger if it lifted or was cancelled, then, with no finger
+	/// tracked, tries to pick up a new touch and lets the wheel spring back.
 	/// </summary>
 	void onAndroid(){
 		int c = Input.touchCount;
 
 		for (int i = 0; i < c; i++) {
 						Touch touch = Input.GetTouch (i);
-						if (touch.phase == TouchPhase.Ended) {
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 								if (touch.fingerId == fingerId) {
 										fingerId = -1;								
 								}

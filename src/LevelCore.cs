@@ -106,7 +106,7 @@ public class LevelCore : LevelSettings {
 	}
 	public static void HidePause()
 	{
-		INSTANCE.ReturnLevel ();
+		INSTANCE.HidePauseScreen ();
 	}
 	/// <summary>
 	/// End and fail screens exclude each other, and each shows at most once per level.

@@ -19,13 +19,12 @@ public class TractorLights : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Moves 0.05 per frame with no stop at the target, so blend swings around it by one step;
-		// the rate depends on frame rate.
+		// Moves 0.05 per frame and stops at the target; the rate depends on frame rate.
 		if(targetBlend>blend){
-			blend+=speed;		
+			blend=Mathf.Min(blend+speed, targetBlend);		
 		}
 		else{
-			blend-=speed;	
+			blend=Mathf.Max(blend-speed, targetBlend);	
 		}
 	
 		renderer.material.SetFloat("_Blend", blend);

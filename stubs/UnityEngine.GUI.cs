@@ -11,14 +11,16 @@ namespace UnityEngine
 		public static int depth;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static GUISkin skin = new GUISkin();
+		public static bool enabled = true;
 		internal static List<Vector2> lifts = new List<Vector2>();
 
 		public static void DrawTexture(Rect position, Texture image) { Host.Draw(image, position); }
 		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords) { Host.Draw(image, position, texCoords); }
 
-		/// <summary>True in the frame a finger lifts inside it, for the first button that takes that lift only.</summary>
+		/// <summary>True in the frame a finger lifts inside it, for the first enabled button that takes that lift only.</summary>
 		public static bool Button(Rect position, string text)
 		{
+			if (!enabled) return false;
 			int i = lifts.FindIndex(position.Contains);
 			if (i < 0) return false;
 			lifts.RemoveAt(i);

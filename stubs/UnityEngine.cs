@@ -475,7 +475,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine("[log] " + message); }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{

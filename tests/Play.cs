@@ -25,7 +25,7 @@ public abstract class Play : IDisposable
 
 	protected Play() { Launch(); }
 
-	protected void Launch()
+	protected void Launch(int width = 1280, int height = 800)
 	{
 		foreach (var assembly in new[] { typeof(LevelCore).Assembly, typeof(Host).Assembly, typeof(Program).Assembly })
 			foreach (var type in assembly.GetTypes())
@@ -39,7 +39,7 @@ public abstract class Play : IDisposable
 			}
 		output = new StringWriter();
 		Console.SetOut(output);
-		Program.Launch(prefs, 1280, 800);
+		Program.Launch(prefs, width, height);
 	}
 
 	/// <summary>Runs the commands and returns what they printed.</summary>

@@ -74,5 +74,10 @@ public class StartTests : Play
 		string open = Run(FirstLevel);
 		Assert.Contains("[ads] full-screen ad\n[sound] click plays\n[scene] 2 loaded", open);
 		Assert.Equal(0, Settings.GetActiveLevel());
+
+		// On a 4:3 screen the grid is wider than the screen, and its page still shows.
+		Launch(1024, 768);
+		Run("tap 400 460", "tap 512 450");
+		Assert.Contains("[scene] 2 loaded", Run("tap 30 220"));
 	}
 }
