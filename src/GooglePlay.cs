@@ -26,10 +26,10 @@ public class GooglePlay : GooglePlaySettings
         // Activate must run before any Social call. The casts to PlayGamesPlatform below depend on
         // Social.Active being this platform.
         GooglePlayGames.PlayGamesPlatform.Activate ();
-        InitGooglePlayWighoutShow();
+        InitGooglePlayWithoutShow();
 	}
     
-    public static void InitGooglePlayWighoutShow () {
+    public static void InitGooglePlayWithoutShow () {
     	// Sign-in runs on launch only if the player has not turned it off. SignOut clears this
     	// flag.
     	if (UserSettings.GOOGLE_PLAY) {
@@ -69,7 +69,7 @@ public class GooglePlay : GooglePlaySettings
     public static void SignOut () {
         ((GooglePlayGames.PlayGamesPlatform) Social.Active).SignOut();
     	Authenticate_User = false;
-        // Clearing the setting stops InitGooglePlayWighoutShow from signing in again on later
+        // Clearing the setting stops InitGooglePlayWithoutShow from signing in again on later
         // launches.
         UserSettings.GOOGLE_PLAY = false;
         UserSettings.Save();

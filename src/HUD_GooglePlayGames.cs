@@ -190,7 +190,7 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 				if(button)
 					GooglePlay.InitGooglePlayAndShow(achievements, services);
 				else
-					GooglePlay.InitGooglePlayWighoutShow();
+					GooglePlay.InitGooglePlayWithoutShow();
 			}
 			
 			// A full-screen empty button is drawn last to catch clicks, keeping taps outside the

@@ -49,18 +49,18 @@ public class HUD_Label : MonoBehaviour {
         return (int)len;
     }
 
-	protected void DisplayTime(float secound, int px, int py, float scale, bool hour = false, bool center = false, bool mili = false)
+	protected void DisplayTime(float seconds, int px, int py, float scale, bool hour = false, bool center = false, bool milli = false)
 	{
 		// With milliseconds the time is rounded to hundredths first, so a fraction that rounds up to
 		// a whole second carries into the seconds: 12.996 s shows as 00:13.00.
-		if(mili)
-			secound = Mathf.Round(secound*100)/100;
-		int hourInt = Mathf.FloorToInt(secound/3600);
-		int minutes = Mathf.FloorToInt(secound/60 % 60);
-		int sec = Mathf.FloorToInt(secound % 60);
+		if(milli)
+			seconds = Mathf.Round(seconds*100)/100;
+		int hourInt = Mathf.FloorToInt(seconds/3600);
+		int minutes = Mathf.FloorToInt(seconds/60 % 60);
+		int sec = Mathf.FloorToInt(seconds % 60);
 		// This is the fractional second rounded to two places and then times 100, so 12.345 s
 		// gives 34.
-		int milisec = (int)(Mathf.Round((secound-sec-minutes*60-hourInt*60*60)*100)/100*100);
+		int millisec = (int)(Mathf.Round((seconds-sec-minutes*60-hourInt*60*60)*100)/100*100);
 		int x = px;
 		int str_len = 0;
 		string strTotal = string.Empty;
@@ -88,18 +88,18 @@ public class HUD_Label : MonoBehaviour {
 		else
 			strTotal+=string.Empty+sec;
 
-		if(mili)
+		if(milli)
 		{
-			string startText = string.Empty+milisec;
+			string startText = string.Empty+millisec;
 			// separator
 			strTotal+=".";
 
-			if(milisec<10)
-				startText="0"+milisec;
+			if(millisec<10)
+				startText="0"+millisec;
 			else
-				startText=string.Empty+milisec;
+				startText=string.Empty+millisec;
 
-			// milisec stays below 100 after the rounding above, so two characters are kept.
+			// millisec stays below 100 after the rounding above, so two characters are kept.
 			if(startText.Length>2)
 				startText = startText.Substring(0, 3);
 
@@ -125,12 +125,12 @@ public class HUD_Label : MonoBehaviour {
 		}
 	}
 
-	protected void DisplayLevelTime(float secound, int px, int py, float scale, bool center = false, float zeroNumbers = 3)
+	protected void DisplayLevelTime(float seconds, int px, int py, float scale, bool center = false, float zeroNumbers = 3)
 	{
-		int firstPart = (int)(secound);
+		int firstPart = (int)(seconds);
 		// The fraction is rounded to zeroNumbers digits and keeps its leading zeros: 1.05 gives "1.050s".
-		int secodPart = (int)Mathf.Round((secound-firstPart)*Mathf.Pow(10, zeroNumbers));
-		string strTotal = string.Empty + firstPart + "." + secodPart.ToString().PadLeft((int)zeroNumbers, '0') + "s";
+		int secondPart = (int)Mathf.Round((seconds-firstPart)*Mathf.Pow(10, zeroNumbers));
+		string strTotal = string.Empty + firstPart + "." + secondPart.ToString().PadLeft((int)zeroNumbers, '0') + "s";
 		int x = px;
 		int str_len = 0;
 

@@ -80,7 +80,7 @@ public class HUD_LevelMenu : HUD_LevelMenu_Settings {
 			if(GUI.Button(leftArrowButtonRect, string.Empty))
 			{
 				SoundClass.PlayClick();
-				ShowPreviewtPage();
+				ShowPreviousPage();
 			}
 		}
 		

@@ -174,7 +174,7 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		iTween.ValueTo(gameObject, data);
 	}
 	
-	protected void ShowPreviewtPage()
+	protected void ShowPreviousPage()
 	{
 		if(isTweening)
 			return;

@@ -65,7 +65,7 @@ public class HUD_Pause_Settings : HUD_Settings {
 
 		Graphics.DrawTexture(captionRect, captionPauseTexture);
 
-		// Leves
+		// Levels
 		Graphics.DrawTexture(button1Rect, levelsTexture);
 		// The banner is hidden before loading scene 1, because it would otherwise stay visible
 		// over the level menu.

@@ -17,7 +17,7 @@ public class LevelCore : LevelSettings {
 	TopCamera camType3;
 	HUD_SteerWheel hudSteerWheel;
 	HUD_Accelerate hudAccelerate;
-	HUD_Brake hudBreake;
+	HUD_Brake hudBrake;
 	HUD_CamSwitch hudCam;
 	HUD_Gearbox hudGearbox;
 	HUD_EndLevel hudEndLevel;
@@ -55,7 +55,7 @@ public class LevelCore : LevelSettings {
 
 		hudSteerWheel = HUD.GetComponent("HUD_SteerWheel") as HUD_SteerWheel;
 		hudAccelerate = HUD.GetComponent("HUD_Accelerate") as HUD_Accelerate;
-		hudBreake = HUD.GetComponent("HUD_Brake") as HUD_Brake;
+		hudBrake = HUD.GetComponent("HUD_Brake") as HUD_Brake;
 		hudCam = HUD.GetComponent("HUD_CamSwitch") as HUD_CamSwitch;
 		hudGearbox = HUD.GetComponent("HUD_Gearbox") as HUD_Gearbox;
 		hudEndLevel = HUD.GetComponent("HUD_EndLevel") as HUD_EndLevel;
@@ -122,7 +122,7 @@ public class LevelCore : LevelSettings {
 		levelEnd = true;
 		hudSteerWheel.visible = false;
 		hudAccelerate.visible = false;
-		hudBreake.visible = false;
+		hudBrake.visible = false;
 		hudCam.visible = false;
 		hudGearbox.visible = false;
 		hudClock.visible = false;
@@ -159,7 +159,7 @@ public class LevelCore : LevelSettings {
 
 		hudSteerWheel.visible = false;
 		hudAccelerate.visible = false;
-		hudBreake.visible = false;
+		hudBrake.visible = false;
 		hudCam.visible = false;
 		hudGearbox.visible = false;
 		hudClock.visible = false;
@@ -188,7 +188,7 @@ public class LevelCore : LevelSettings {
 		hudFailedLevel.Hide ();
 		hudSteerWheel.visible = true;
 		hudAccelerate.visible = true;
-		hudBreake.visible = true;
+		hudBrake.visible = true;
 		hudCam.visible = true;
 		hudGearbox.visible = true;
 		hudClock.visible = true;
@@ -197,7 +197,7 @@ public class LevelCore : LevelSettings {
 	void ShowPauseScreen(){
 		hudSteerWheel.visible = false;
 		hudAccelerate.visible = false;
-		hudBreake.visible = false;
+		hudBrake.visible = false;
 		hudCam.visible = false;
 		hudGearbox.visible = false;
 		hudClock.visible = false;
@@ -207,7 +207,7 @@ public class LevelCore : LevelSettings {
 	void HidePauseScreen(){
 		hudSteerWheel.visible = true;
 		hudAccelerate.visible = true;
-		hudBreake.visible = true;
+		hudBrake.visible = true;
 		hudCam.visible = true;
 		hudGearbox.visible = true;
 		hudClock.visible = true;

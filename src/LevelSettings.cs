@@ -5,8 +5,8 @@ using UnityEngine;
 /// gives scaleY 0.5.
 /// </summary>
 public class LevelSettings : MonoBehaviour {
-	const float orginalWidth = 1920;
-	const float orginalHeight = 1200;
+	const float originalWidth = 1920;
+	const float originalHeight = 1200;
 
 	static float scaleX = 1;
 	static float scaleY = 1;
@@ -20,9 +20,9 @@ public class LevelSettings : MonoBehaviour {
 	
 	}
 	public static float getScaleX(){
-		return Screen.width/orginalWidth;
+		return Screen.width/originalWidth;
 	}
 	public static float getScaleY(){
-		return Screen.height/orginalHeight;
+		return Screen.height/originalHeight;
 	}
 }

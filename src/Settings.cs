@@ -4,8 +4,8 @@ using UnityEngine;
 /// Shared helpers for screen scaling, the active level index and global GUI tweaks.
 /// </summary>
 public class Settings : MonoBehaviour {
-	const float orginalWidth = 1920;
-	const float orginalHeight = 1200;
+	const float originalWidth = 1920;
+	const float originalHeight = 1200;
 
 	public static float SCALE_X = 1;
 	public static float SCALE_Y = 1;
@@ -32,10 +32,10 @@ public class Settings : MonoBehaviour {
 	}
 
 	public static float getScaleX(){
-		return Screen.width/orginalWidth;
+		return Screen.width/originalWidth;
 	}
 	public static float getScaleY(){
-		return Screen.height/orginalHeight;
+		return Screen.height/originalHeight;
 	}
 	public static float scaleX(float val){
 		return val*getScaleX();
