@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class GooglePlay : GooglePlaySettings
 {
-    public static bool my_a = false;
+    public static bool showAchievements = false;
     /// <summary>
     /// Counts levels finished since the last crash. It is static and lives only in memory, so it
     /// starts again at 0 on each launch.
@@ -43,8 +43,8 @@ public class GooglePlay : GooglePlaySettings
 	}
     
     public static void InitGooglePlayAndShow (bool achiev = false, bool all = false) {
-        my_a = achiev;
-        Debug.Log("InitGooglePlayAndShow " + my_a);
+        showAchievements = achiev;
+        Debug.Log("InitGooglePlayAndShow " + showAchievements);
     	Social.localUser.Authenticate((bool success) => {
             Authenticate_User = success;
             if (!success)

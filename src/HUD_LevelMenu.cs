@@ -37,7 +37,7 @@ public class HUD_LevelMenu : HUD_LevelMenu_Settings {
 
 			// Each page holds nomCols*nomRows levels, so page p starts at level p*18 with the
 			// default 6x3 grid.
-			levelId = p*(int)maxAllowedLevel;
+			levelId = p*(int)levelsPerPage;
 
 			// Pages are only laid out while some part of them is on screen, including during the
 			// slide.

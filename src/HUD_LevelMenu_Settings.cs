@@ -62,7 +62,7 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 	protected string title = "Select Level";
 	
 	
-	protected float maxAllowedLevel;
+	protected float levelsPerPage;
 	protected float buttonWidth = 0;
 	protected float buttonHeight = 0;
 	protected float horizontalMargin = 0;
@@ -79,11 +79,11 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 
 	protected void CalculateRects()
 	{
-		maxAllowedLevel = nomCols*nomRows;
+		levelsPerPage = nomCols*nomRows;
 		// With 36 levels and 18 per page this gives 2 pages; CeilToInt adds a partial page when
 		// the count does not divide evenly.
 		levelsCount = 36;
-		pageCount = Mathf.CeilToInt(levelsCount/maxAllowedLevel);
+		pageCount = Mathf.CeilToInt(levelsCount/levelsPerPage);
 		
 		
 		float menu_given_y = 200;
