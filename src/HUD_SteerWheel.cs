@@ -101,7 +101,7 @@ public class HUD_SteerWheel : MonoBehaviour
 	
 		// A finger picked up this frame is processed right away, so its first delta is zero.
 		if (fingerId > -1) {
-			Vector2 pos = new Vector2(0,0);
+			Vector2 pos = Vector2.zero;
 			for (int i = 0; i < c; i++) {
 				Touch touch = Input.GetTouch (i);
 				if(touch.fingerId == fingerId){

@@ -29,8 +29,8 @@ public class LevelCore : LevelSettings {
 	bool levelEnd = false;
 	bool levelFailed = false;
 
-    static Vector3 LAST_PLAYER_POSITION = new Vector3(0, 0, 0);
-    static Vector3 LAST_PLAYER_ANGLES = new Vector3(0, 0, 0);
+    static Vector3 LAST_PLAYER_POSITION = Vector3.zero;
+    static Vector3 LAST_PLAYER_ANGLES = Vector3.zero;
 
 	static bool CLOCK_ACTIVE = false;
 
@@ -39,7 +39,7 @@ public class LevelCore : LevelSettings {
 	/// </summary>
 	void Start () { 
 		INSTANCE = this;
-		RenderSettings.ambientLight = new Color(1,1,1,1);
+		RenderSettings.ambientLight = Color.white;
 		if(Application.isEditor) Settings.SetActiveLevel(Application.loadedLevel-2);
 		Settings.init ();
 		CLOCK_ACTIVE = false;

@@ -16,8 +16,8 @@ public class Settings : MonoBehaviour {
 	private static int ACTIVE_LEVEL = -1;
 
 	public static void init(){
-		// -1 keeps the screen from dimming or sleeping while a level runs.
-		Screen.sleepTimeout = -1;
+		// NeverSleep keeps the screen from dimming or sleeping while a level runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	/// <summary>

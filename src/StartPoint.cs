@@ -10,7 +10,7 @@ public class StartPoint : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		car.transform.position = new Vector3(this.transform.position.x, car.transform.position.y, this.transform.position.z);
-		car.transform.Rotate (new Vector3 (0, 1, 0), this.transform.eulerAngles.y);
+		car.transform.Rotate (Vector3.up, this.transform.eulerAngles.y);
 	}
 	
 	// Update is called once per frame
