@@ -26,7 +26,7 @@ public class HUD_Label : MonoBehaviour {
         // Calculate len
         foreach(char symbol in str)
         {
-            string unicode = char.ConvertFromUtf32((int)symbol);
+            string unicode = char.ConvertFromUtf32(symbol);
             int number = int.Parse(unicode);
             len += w[number]*scale;        
         }
@@ -36,7 +36,7 @@ public class HUD_Label : MonoBehaviour {
         
         foreach(char symbol in str)
         {
-            string unicode = char.ConvertFromUtf32((int)symbol);
+            string unicode = char.ConvertFromUtf32(symbol);
             int number = int.Parse(unicode);
             
             if(verticalCenter)
@@ -90,7 +90,7 @@ public class HUD_Label : MonoBehaviour {
 
 		if(milli)
 		{
-			string startText = string.Empty+millisec;
+			string startText;
 			// separator
 			strTotal+=".";
 
@@ -111,7 +111,7 @@ public class HUD_Label : MonoBehaviour {
 		{
 			foreach(char symbol in strTotal)
 			{
-				string unicode = char.ConvertFromUtf32((int)symbol);
+				string unicode = char.ConvertFromUtf32(symbol);
 				str_len += (int)(w[GetCharId(unicode)]*scale);        
 			}
 			x -= (int)(str_len / 2f);
@@ -119,7 +119,7 @@ public class HUD_Label : MonoBehaviour {
 
 		foreach(char symbol in strTotal)
 		{
-			string unicode = char.ConvertFromUtf32((int)symbol);
+			string unicode = char.ConvertFromUtf32(symbol);
 			DrawChar(unicode, x, py, scale);
 			x += (int)(w[GetCharId(unicode)]*scale);
 		}
@@ -127,7 +127,7 @@ public class HUD_Label : MonoBehaviour {
 
 	protected void DisplayLevelTime(float seconds, int px, int py, float scale, bool center = false, float zeroNumbers = 3)
 	{
-		int firstPart = (int)(seconds);
+		int firstPart = (int)seconds;
 		// The fraction is rounded to zeroNumbers digits and keeps its leading zeros: 1.05 gives "1.050s".
 		int secondPart = (int)Mathf.Round((seconds-firstPart)*Mathf.Pow(10, zeroNumbers));
 		string strTotal = string.Empty + firstPart + "." + secondPart.ToString().PadLeft((int)zeroNumbers, '0') + "s";
@@ -139,7 +139,7 @@ public class HUD_Label : MonoBehaviour {
 		{
 			foreach(char symbol in strTotal)
 			{
-				string unicode = char.ConvertFromUtf32((int)symbol);
+				string unicode = char.ConvertFromUtf32(symbol);
 				str_len += (int)(w[GetCharId(unicode)]*scale);        
 			}
 			x -= (int)(str_len / 2f);
@@ -147,7 +147,7 @@ public class HUD_Label : MonoBehaviour {
 
 		foreach(char symbol in strTotal)
 		{
-			string unicode = char.ConvertFromUtf32((int)symbol);
+			string unicode = char.ConvertFromUtf32(symbol);
 			DrawChar(unicode, x, py, scale);
 			x += (int)(w[GetCharId(unicode)]*scale);
 		}

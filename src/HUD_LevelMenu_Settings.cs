@@ -103,7 +103,6 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		
 		//Calculate height
 		menu_given_y = topMenuSectionHeight;
-		menu_given_y = topMenuSectionHeight;
 		float menuHeight = (buttonHeight*nomRows+verticalMargin*(nomRows-1));
 		float freeHeight = (Screen.height-topMenuSectionHeight-bottomMenuSpace);
 		// When the rows do not fit below the top section, buttons and margins shrink by the same
@@ -112,7 +111,7 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		{
 			Debug.Log("menuHeight "+menuHeight);
 			Debug.Log("menuHeight2 "+freeHeight);
-			float height_ratio = freeHeight/(float)menuHeight;
+			float height_ratio = freeHeight/menuHeight;
 			
 			buttonWidth*=height_ratio;
 			buttonHeight*=height_ratio;
@@ -159,15 +158,10 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		
 		activePage++;
 		
-		float px = menu_px;
-		float value;
-		value = menu_px-Screen.width;
-		
-		
 		// The callbacks are looked up by name, so renaming updateNewValue or TweenMoveFinished
 		// silently breaks the slide.
-		Hashtable data = iTween.Hash(	"from",px,
-		                             	"to",value,
+		Hashtable data = iTween.Hash(	"from",menu_px,
+		                             	"to",menu_px-Screen.width,
 		                        		"time",0.5f,
 		                             	"onupdate","updateNewValue",
 		                             	"oncomplete","TweenMoveFinished");
@@ -183,13 +177,8 @@ public class HUD_LevelMenu_Settings : HUD_Label {
 		
 		activePage--;
 		
-		float px = menu_px;
-		float value;
-		value = menu_px+Screen.width;
-		
-		
-		Hashtable data = iTween.Hash(	"from",px,
-		                             	"to",value,
+		Hashtable data = iTween.Hash(	"from",menu_px,
+		                             	"to",menu_px+Screen.width,
 		                             	"time",0.5f,
 		                             	"onupdate","updateNewValue",
 		                             	"oncomplete","TweenMoveFinished");

@@ -83,7 +83,7 @@ public class HUD_SteerWheel : MonoBehaviour
 						}
 			
 						if (!Mathf.Approximately (0, wheelAngle)) {
-								float move = (float)(wheelFreeSpeed) * Time.deltaTime;
+								float move = wheelFreeSpeed * Time.deltaTime;
 								if (Mathf.Abs (move) > Mathf.Abs (wheelAngle)) {
 										wheelAngle = 0;
 										// Snapping to zero ends the frame early; nothing else runs
@@ -154,8 +154,7 @@ public class HUD_SteerWheel : MonoBehaviour
 		if (!INSTANCE) {
 			return 0f;		
 		}
-		float val = (-INSTANCE.wheelAngle/INSTANCE.maximumAngle)*INSTANCE.steerPower;
-		return val;
+		return (-INSTANCE.wheelAngle/INSTANCE.maximumAngle)*INSTANCE.steerPower;
 	}
 
 	private void onPC() 

@@ -14,7 +14,7 @@ public class LevelClock : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(pause) return;
-		time += 1 * Time.deltaTime;
+		time += Time.deltaTime;
 	}
 	/// <summary>
 	/// Rounds to hundredths, e.g. 12.3456 gives 12.35.
